@@ -1153,6 +1153,20 @@ namespace Pan
             return r;
         }
 
+        /// <summary>
+        /// 디버그모드(test1360)일때만 text 를 path 파일에 남긴다. 파일을 쓰지 못해도 검색은 계속된다.
+        /// </summary>
+        private void LogWrite(string text, string path)
+        {
+            if (!clsDef.debug) return;
+
+            try
+            {
+                System.IO.File.AppendAllText(path, text + Environment.NewLine, Encoding.UTF8);
+            }
+            catch (Exception) { }
+        }
+
         private void checkBox_전체_CheckedChanged(object sender, EventArgs e)
         {
             showProcess();
@@ -1164,6 +1178,15 @@ namespace Pan
         private void timer1_Tick(object sender, EventArgs e)
         {
             CatchProcess();
+        }
+
+        /// <summary>
+        /// fromFrmInput 으로 화면밖에 떠서 검색버튼을 누를수 없을때, 채워진 검색을 실행한다.
+        /// </summary>
+        private void CatchProcess()
+        {
+            timer1.Stop();
+            searchCase(true);
         }
 
         private void button1_Click(object sender, EventArgs e)
