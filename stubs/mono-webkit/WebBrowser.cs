@@ -46,7 +46,7 @@ namespace Mono.WebKit
         public INavigation Navigation => this;
 
         public void Go(string url) => Request(url, "GET", null);
-        public void Go(string url, LoadFlags flags) => Go(url);
+        public void Go(string url, LoadFlags flags) => throw new NotImplementedException();
 
         /// <summary>
         /// Sends the request later, from the UI loop, as a browser does after Navigate returns.
@@ -110,23 +110,23 @@ namespace Mono.WebKit
             return (HttpWebResponse)request.GetResponse();
         }
 
-        public bool Initialized => _ui != null;
+        public bool Initialized => throw new NotImplementedException();
         public IWindow Window => throw new NotImplementedException();
-        public bool Offline { get => false; set => throw new NotImplementedException(); }
+        public bool Offline { get => throw new NotImplementedException(); set => throw new NotImplementedException(); }
         public void Render(byte[] data) => throw new NotImplementedException();
         public void Render(string html) => throw new NotImplementedException();
         public void Render(string html, string uri, string contentType) => throw new NotImplementedException();
         public void ExecuteScript(string script) => throw new NotImplementedException();
 
-        public bool CanGoBack => false;
-        public bool CanGoForward => false;
-        public int HistoryCount => 0;
+        public bool CanGoBack => throw new NotImplementedException();
+        public bool CanGoForward => throw new NotImplementedException();
+        public int HistoryCount => throw new NotImplementedException();
         public bool Back() => throw new NotImplementedException();
         public bool Forward() => throw new NotImplementedException();
         public void Home() => throw new NotImplementedException();
         public void Reload() => throw new NotImplementedException();
         public void Reload(ReloadOption option) => throw new NotImplementedException();
-        public void Stop() { }
+        public void Stop() => throw new NotImplementedException();
         public void Go(int index) => throw new NotImplementedException();
         public void Go(int index, bool relative) => throw new NotImplementedException();
 
