@@ -47,7 +47,7 @@ namespace Pan
 
         private static string _Xml = "";
         private static bool _fromFrmInput = false;
-        private static bool _popup = false;
+        private static bool _popup = true;
 
         // 추가 사건정보
         private string _strDefendant = string.Empty, _strRprice = string.Empty, _strDprice = string.Empty, _strReciveKubun = string.Empty, _strAdd = string.Empty;
@@ -182,8 +182,6 @@ namespace Pan
                 // arguments, they come from the metadata XML.
                 if (!_bExe)
                 {
-                    _popup = true;
-                    
                     if (cComm.getConfig("TOTAL").Equals("1")) { _TOTAL = true; }
                     else { _TOTAL = false; }
 
@@ -347,8 +345,9 @@ namespace Pan
                         else if (strHtml.Contains(@"<option value=""2"">명 령</option>")) _nProcGbn = (int)GBN.COMMAND;//2
                         else if (strHtml.Contains(@"<option value=""3"">제출서류</option>")) _nProcGbn = (int)GBN.PAPER;//3
                         else if (strHtml.Contains(@"<option value=""4"">송 달</option>")) _nProcGbn = (int)GBN.SONGDAL;//4
+                        else _nProcGbn = (int)GBN.END;
 
-                        webBrowser1.Document.InvokeScript("goMove",new string[]{ _nProcGbn.ToString()} );
+                        webBrowser1.Document.InvokeScript("goMove",new string[]{ _nProcGbn == (int)GBN.END ? "0" : _nProcGbn.ToString()} );
                         if (_fromFrmInput) timer1.Stop();
                     }
 
@@ -368,12 +367,13 @@ namespace Pan
                         getProcess("기일");
                         // The next section is chosen from options on the page just read, so
                         // sections the court does not offer are skipped. If no later option exists
-                        // the state stays GIIL and the same section is reloaded and read again.
+                        // the state moves to END and goMove("0") makes the final reload.
                         if (strHtml.Contains(@"<option value=""2"">명 령</option>")) _nProcGbn = (int)GBN.COMMAND;
                         else if (strHtml.Contains(@"<option value=""3"">제출서류</option>")) _nProcGbn = (int)GBN.PAPER;
                         else if (strHtml.Contains(@"<option value=""4"">송 달</option>")) _nProcGbn = (int)GBN.SONGDAL;
+                        else _nProcGbn = (int)GBN.END;
 
-                        webBrowser1.Document.InvokeScript("goMove", new string[] { _nProcGbn.ToString() });
+                        webBrowser1.Document.InvokeScript("goMove", new string[] { _nProcGbn == (int)GBN.END ? "0" : _nProcGbn.ToString() });
                         if (_fromFrmInput) timer1.Stop();
                     }
 
@@ -390,11 +390,12 @@ namespace Pan
                         _fProg.label1.Text = "명령정보 가져오는중...";
                         Application.DoEvents();
                         getProcess("명령");
-                        // If neither later option exists the state stays COMMAND.
+                        // If neither later option exists the state moves to END.
                         if (strHtml.Contains(@"<option value=""3"">제출서류</option>")) _nProcGbn = (int)GBN.PAPER;
                         else if (strHtml.Contains(@"<option value=""4"">송 달</option>")) _nProcGbn = (int)GBN.SONGDAL;
+                        else _nProcGbn = (int)GBN.END;
 
-                        webBrowser1.Document.InvokeScript("goMove", new string[] { _nProcGbn.ToString() });
+                        webBrowser1.Document.InvokeScript("goMove", new string[] { _nProcGbn == (int)GBN.END ? "0" : _nProcGbn.ToString() });
 
                         if (_fromFrmInput) timer1.Stop();
                     }
@@ -416,7 +417,8 @@ namespace Pan
                         
                         // 성남지원에 송달정보가 안나타남 송달 항목존재여부 체크
                         if (strHtml.Contains(@"<option value=""4"">송 달</option>")) _nProcGbn = (int)GBN.PRESONGDAL;
-                        webBrowser1.Document.InvokeScript("goMove", new string[] { "4" });
+                        else _nProcGbn = (int)GBN.END;
+                        webBrowser1.Document.InvokeScript("goMove", new string[] { _nProcGbn == (int)GBN.END ? "0" : "4" });
                         if (_fromFrmInput) timer1.Stop();
                     }
                     else
@@ -1232,26 +1234,27 @@ namespace Pan
             if (_bExe)
             {
                 string uri = _jspurl;
-                WebClient webClient = new WebClient();
+                using (WebClient webClient = new WebClient())
+                {
+                    // The lease timeout and keep-alive settings apply to every connection to this
+                    // endpoint through the shared ServicePoint, not just this request. The keep-alive
+                    // is set to 100000 ms idle time and 1000 ms between probes.
+                    ServicePoint sp = System.Net.ServicePointManager.FindServicePoint(new Uri(uri));
+                    sp.ConnectionLeaseTimeout = 100000000;
+                    sp.SetTcpKeepAlive(true, 100000, 1000);
 
-                // The lease timeout and keep-alive settings apply to every connection to this
-                // endpoint through the shared ServicePoint, not just this request. The keep-alive
-                // is set to 100000 ms idle time and 1000 ms between probes.
-                ServicePoint sp = System.Net.ServicePointManager.FindServicePoint(new Uri(uri));
-                sp.ConnectionLeaseTimeout = 100000000;
-                sp.SetTcpKeepAlive(true, 100000, 1000);
+                    webClient.Headers.Add("Content-Type", "application/x-www-form-urlencoded");
+                    webClient.Encoding = Encoding.UTF8;
 
-                webClient.Headers.Add("Content-Type", "application/x-www-form-urlencoded");
-                webClient.Encoding = Encoding.UTF8;
+                    NameValueCollection myNameValueCollection = new NameValueCollection();
+                    myNameValueCollection.Set("metaxml", _caseInfo.CASEXML);
 
-                NameValueCollection myNameValueCollection = new NameValueCollection();
-                myNameValueCollection.Set("metaxml", _caseInfo.CASEXML);
+                    // UploadValues blocks the UI thread until the reply arrives, and a failed request
+                    // throws out of this handler before the dialog closes.
+                    byte[] responseArray = webClient.UploadValues(uri, "POST", myNameValueCollection);
 
-                // UploadValues blocks the UI thread until the reply arrives, and a failed request
-                // throws out of this handler before the dialog closes.
-                byte[] responseArray = webClient.UploadValues(uri, "POST", myNameValueCollection);
-
-                string webret = Encoding.ASCII.GetString(responseArray);
+                    string webret = Encoding.ASCII.GetString(responseArray);
+                }
             }
 
             DialogResult = DialogResult.OK;

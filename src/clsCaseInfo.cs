@@ -309,8 +309,8 @@ namespace Pan
             {
                 int qq = 0;
                 // With total false the loop covers only the last row, for example rows 0 to 4 give
-                // qq = 4; an empty array gives qq = -1 and the loop never runs.
-                if (total) qq = 0; else qq = strArrProcess.GetLength(0) - 1;
+                // qq = 4; an empty array gives qq = 0 and the loop never runs.
+                if (total) qq = 0; else qq = Math.Max(strArrProcess.GetLength(0) - 1, 0);
 
                 for (int i = qq; i < strArrProcess.GetLength(0); i++)
                 {

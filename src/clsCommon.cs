@@ -46,9 +46,9 @@ namespace Pan
         internal string getConfig(string ConFigKey)
         {
             // An empty configXml makes the lookup use the app.config appSettings, where a missing
-            // key throws on ToString; otherwise the loaded configuration text is searched.
+            // key gives an empty string; otherwise the loaded configuration text is searched.
             if (clsDef.configXml == "")
-                return ConfigurationManager.AppSettings[ConFigKey].ToString();
+                return ConfigurationManager.AppSettings[ConFigKey] ?? string.Empty;
             else
             {
                 string descendant = "descendant::";

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using CourtSite;
@@ -142,6 +143,19 @@ namespace Pan.Tests
         }
 
         [Fact]
+        public void Search_EndsAfterTheLastSectionThePageOffers()
+        {
+            // 성남지원's pages offer 기일 to 제출서류 and no 송달, only 기일, only 명령, or no section.
+            foreach (string[] expected in new[] { new[] { "20417", "기일", "명령", "제출서류" }, new[] { "20418", "기일" }, new[] { "20419", "명령" }, new[] { "20420" } })
+            {
+                Form1 form = Search(new Form1(Meta("가나다상사").Select(s => s.Replace("인천지방법원", "수원지방법원^성남지원").Replace("63913", expected[0])).ToArray()), expected[0]);
+                Pump(() => Find<TabControl>(form, "tabControl1").SelectedIndex == 1);
+                Assert.Equal(expected.Skip(1), Regex.Matches(form.Xml, "procGbn=\"(.*?)\"").Cast<Match>().Select(m => m.Groups[1].Value));
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void SectionFilter_RebuildsTheGrid()
         {
             Form1 form = Scrape(new Form1(Meta("가나다상사")));
@@ -250,6 +264,7 @@ namespace Pan.Tests
             form._strCom_date = "2021.04.01";
             form._strSa_bun = "S100";
             form.fromFrmInput = true;
+            form.popup = false;
             form.SetParent(new Main());
             form.Xml = "";
             try
@@ -262,8 +277,10 @@ namespace Pan.Tests
                 Assert.Contains("2021.05.20", form.Xml);
                 Assert.DoesNotContain("Date=\"2021.04.01\"", form.Xml);
                 Assert.DoesNotContain("2018.05.21", form.Xml);
+                // Not a popup: the dialog closes by itself with OK.
+                Assert.Equal(DialogResult.OK, form.DialogResult);
             }
-            finally { form.fromFrmInput = false; }
+            finally { form.fromFrmInput = false; form.popup = true; }
         }
     }
 }

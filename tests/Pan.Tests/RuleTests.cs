@@ -81,6 +81,7 @@ namespace Pan.Tests
         {
             clsCommon common = new clsCommon();
             Assert.Equal("1", common.getConfig("TOTAL"));
+            Assert.Equal("", common.getConfig("NOKEY"));
             clsDef.configXml = "<configuration><appSettings><add key=\"TOTAL\" value=\"0\" /></appSettings></configuration>";
             try
             {
