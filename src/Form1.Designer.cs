@@ -33,7 +33,7 @@ namespace Pan
             this.panel2 = new System.Windows.Forms.Panel();
             this.panel1 = new System.Windows.Forms.Panel();
             this.button_save = new System.Windows.Forms.Button();
-            this.button_cnacel = new System.Windows.Forms.Button();
+            this.button_cancel = new System.Windows.Forms.Button();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.label20 = new System.Windows.Forms.Label();
             this.label8 = new System.Windows.Forms.Label();
@@ -131,7 +131,7 @@ namespace Pan
             // panel1
             // 
             this.panel1.Controls.Add(this.button_save);
-            this.panel1.Controls.Add(this.button_cnacel);
+            this.panel1.Controls.Add(this.button_cancel);
             this.panel1.Dock = System.Windows.Forms.DockStyle.Right;
             this.panel1.Location = new System.Drawing.Point(581, 0);
             this.panel1.Name = "panel1";
@@ -152,19 +152,19 @@ namespace Pan
             this.button_save.UseVisualStyleBackColor = false;
             this.button_save.Click += new System.EventHandler(this.button_save_Click);
             // 
-            // button_cnacel
+            // button_cancel
             // 
-            this.button_cnacel.BackColor = System.Drawing.Color.CadetBlue;
-            this.button_cnacel.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.button_cnacel.Font = new System.Drawing.Font("맑은 고딕", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(129)));
-            this.button_cnacel.ForeColor = System.Drawing.SystemColors.ButtonHighlight;
-            this.button_cnacel.Location = new System.Drawing.Point(0, 174);
-            this.button_cnacel.Name = "button_cnacel";
-            this.button_cnacel.Size = new System.Drawing.Size(151, 138);
-            this.button_cnacel.TabIndex = 5;
-            this.button_cnacel.Text = "취소";
-            this.button_cnacel.UseVisualStyleBackColor = false;
-            this.button_cnacel.Click += new System.EventHandler(this.button_cnacel_Click);
+            this.button_cancel.BackColor = System.Drawing.Color.CadetBlue;
+            this.button_cancel.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.button_cancel.Font = new System.Drawing.Font("맑은 고딕", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(129)));
+            this.button_cancel.ForeColor = System.Drawing.SystemColors.ButtonHighlight;
+            this.button_cancel.Location = new System.Drawing.Point(0, 174);
+            this.button_cancel.Name = "button_cancel";
+            this.button_cancel.Size = new System.Drawing.Size(151, 138);
+            this.button_cancel.TabIndex = 5;
+            this.button_cancel.Text = "취소";
+            this.button_cancel.UseVisualStyleBackColor = false;
+            this.button_cancel.Click += new System.EventHandler(this.button_cancel_Click);
             // 
             // groupBox1
             // 
@@ -843,7 +843,7 @@ namespace Pan
         private System.Windows.Forms.CheckBox checkBox_전체;
         private System.Windows.Forms.Timer timer1;
         private System.Windows.Forms.Button button_search;
-        private System.Windows.Forms.Button button_cnacel;
+        private System.Windows.Forms.Button button_cancel;
         private System.Windows.Forms.Button button_save;
         private System.Windows.Forms.Panel panel6;
         private System.Windows.Forms.Panel panel5;

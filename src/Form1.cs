@@ -1265,7 +1265,7 @@ namespace Pan
         /// Cancel clears the static result but still returns OK, so callers tell cancel from save
         /// by an empty Xml.
         /// </summary>
-        private void button_cnacel_Click(object sender, EventArgs e)
+        private void button_cancel_Click(object sender, EventArgs e)
         {
             Xml = string.Empty;
             DialogResult = DialogResult.OK;

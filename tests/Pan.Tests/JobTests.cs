@@ -193,14 +193,14 @@ namespace Pan.Tests
         [Fact]
         public void CancelAndClose_EmptyXml_AndCloseWithOk()
         {
-            foreach (string button in new[] { "button_cnacel", "button_close" })
+            foreach (string button in new[] { "button_cancel", "button_close" })
             {
                 Form1 form = new Form1(Meta("가나다상사"));
                 form.Show();
                 Pump(() => SearchInput(form, "sa_serial") == "63913");
                 form.Xml = "<Pandata />";
                 // 취소 is on the 사건정보 tab, 닫기 on the first.
-                Find<TabControl>(form, "tabControl1").SelectedIndex = button == "button_cnacel" ? 1 : 0;
+                Find<TabControl>(form, "tabControl1").SelectedIndex = button == "button_cancel" ? 1 : 0;
                 Find<Button>(form, button).PerformClick();
                 Assert.Equal(DialogResult.OK, form.DialogResult);
                 Assert.Equal("", form.Xml);
