@@ -228,15 +228,15 @@ namespace Pan
                     _popup = true;
                     _TOTAL = true;
 
-                    _strCaseid = cComm.getPanMeatXml("caseid", _sMeta);
-                    _strsa_serial = cComm.getPanMeatXml("serial", _sMeta);
-                    _strds_nm = cComm.getPanMeatXml("ds_nm", _sMeta);
-                    _strsch_bub_nm = cComm.getPanMeatXml("bub_nm", _sMeta);
-                    _strsch_sa_gbn = cComm.getPanMeatXml("sa_gbn", _sMeta);
-                    _strsa_year = cComm.getPanMeatXml("sa_year", _sMeta);
-                    _startdt = cComm.getPanMeatXml("startdt", _sMeta);
-                    _suitId = cComm.getPanMeatXml("suitid", _sMeta);
-                    _jspurl = cComm.getPanMeatXml("jspurl", _sMeta);
+                    _strCaseid = cComm.getPanMetaXml("caseid", _sMeta);
+                    _strsa_serial = cComm.getPanMetaXml("serial", _sMeta);
+                    _strds_nm = cComm.getPanMetaXml("ds_nm", _sMeta);
+                    _strsch_bub_nm = cComm.getPanMetaXml("bub_nm", _sMeta);
+                    _strsch_sa_gbn = cComm.getPanMetaXml("sa_gbn", _sMeta);
+                    _strsa_year = cComm.getPanMetaXml("sa_year", _sMeta);
+                    _startdt = cComm.getPanMetaXml("startdt", _sMeta);
+                    _suitId = cComm.getPanMetaXml("suitid", _sMeta);
+                    _jspurl = cComm.getPanMetaXml("jspurl", _sMeta);
                 }
 
                 string strLog = string.Format("\r_strCaseid={0} ,\r_strsa_serial={1} ,\r_strCasename={2} ,\r_strds_nm={3} ,\r_strsch_bub_nm={4},\r_strsch_sa_gbn={5},\r_strsa_year={6}",

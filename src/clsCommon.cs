@@ -128,7 +128,7 @@ namespace Pan
         /// </summary>
         /// <param name="elementName"></param>
         /// <returns></returns>
-        internal string getPanMeatXml(string elementName, string metaXml)
+        internal string getPanMetaXml(string elementName, string metaXml)
         {
             string rtVal = string.Empty;
             try

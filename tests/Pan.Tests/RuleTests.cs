@@ -92,13 +92,13 @@ namespace Pan.Tests
         }
 
         [Fact]
-        public void GetPanMeatXml_TakesTheChildOfPanUnderTheRoot()
+        public void GetPanMetaXml_TakesTheChildOfPanUnderTheRoot()
         {
             clsCommon common = new clsCommon();
             string meta = "<meta><pan><serial>63913</serial></pan></meta>";
-            Assert.Equal("63913", common.getPanMeatXml("serial", meta));
-            Assert.Equal("", common.getPanMeatXml("ds_nm", meta));
-            Assert.Equal("", common.getPanMeatXml("serial", "<pan><serial>63913</serial></pan>"));
+            Assert.Equal("63913", common.getPanMetaXml("serial", meta));
+            Assert.Equal("", common.getPanMetaXml("ds_nm", meta));
+            Assert.Equal("", common.getPanMetaXml("serial", "<pan><serial>63913</serial></pan>"));
         }
 
         [Fact]
