@@ -307,12 +307,12 @@ namespace Pan
             // dr.root above escapes to the caller.
             try
             {
-                int qq = 0;
+                int nStartRow = 0;
                 // With total false the loop covers only the last row, for example rows 0 to 4 give
-                // qq = 4; an empty array gives qq = 0 and the loop never runs.
-                if (total) qq = 0; else qq = Math.Max(strArrProcess.GetLength(0) - 1, 0);
+                // nStartRow = 4; an empty array gives nStartRow = 0 and the loop never runs.
+                if (total) nStartRow = 0; else nStartRow = Math.Max(strArrProcess.GetLength(0) - 1, 0);
 
-                for (int i = qq; i < strArrProcess.GetLength(0); i++)
+                for (int i = nStartRow; i < strArrProcess.GetLength(0); i++)
                 {
                     if (strArrProcess[i, 0] == null) continue;
                     // Rows with a null date, or rows whose date holds the "no progress" text, are
