@@ -239,9 +239,6 @@ namespace Pan
                     _jspurl = cComm.getPanMetaXml("jspurl", _sMeta);
                 }
 
-                string strLog = string.Format("\r_strCaseid={0} ,\r_strsa_serial={1} ,\r_strCasename={2} ,\r_strds_nm={3} ,\r_strsch_bub_nm={4},\r_strsch_sa_gbn={5},\r_strsa_year={6}",
-                    _strCaseid, _strsa_serial, _strCasename, _strds_nm, _strsch_bub_nm, _strsch_sa_gbn, _strsa_year);
-
                 textBox_caseId.Text = _strCaseid;
                 textBox_caseNo.Text = _strsa_serial;
                 textBox_caseName.Text = _strCasename;
@@ -480,10 +477,8 @@ namespace Pan
                     // The case is merged into the shared total XML before it is read out. _Xml is
                     // static, so the result stays readable through Xml after this form closes.
                     _caseInfo.addCaseToTotalXml();
-                    string strCaseXml = _caseInfo.CASEXML;
-                    string strTotalXml = clsCaseInfo.TOTALXML;
 
-                    _Xml = strCaseXml;
+                    _Xml = _caseInfo.CASEXML;
 
                     // Only a visible popup stays open for the user to pick entries. Otherwise the
                     // dialog closes at once with OK and the full case XML.
@@ -547,19 +542,18 @@ namespace Pan
                 string strColor = string.Empty;
 
                 // get rid of meaningless comment tags
-                string prcpattern = string.Format(@"<!--.*?\s-->");
+                string prcpattern = @"<!--.*?\s-->";
                 MatchCollection prcMatches = Regex.Matches(strProcess, prcpattern, RegexOptions.IgnoreCase | RegexOptions.ExplicitCapture);
                 foreach (Match mt in prcMatches)
                 {
                     strProcess = strProcess.Replace(mt.Value, "");   
                 }
 
-                string imgPattern_all = "<style type=.*?>[\\s\\S]*?</style>"; //style 등 모두 잡힘
-                string imgPattern_temp = "<img.[\\s\\S]*?>";
+                string imgPattern = "<img.[\\s\\S]*?>";
 
                 // Image tags are removed because HTML leaves them unclosed, which would break XML
-                // parsing. imgPattern_all is defined but not applied.
-                prcMatches = Regex.Matches(strProcess, imgPattern_temp, RegexOptions.IgnoreCase|RegexOptions.ExplicitCapture);
+                // parsing.
+                prcMatches = Regex.Matches(strProcess, imgPattern, RegexOptions.IgnoreCase|RegexOptions.ExplicitCapture);
                 foreach (Match mt in prcMatches)
                 {
                     strProcess = strProcess.Replace(mt.Value, "");
@@ -643,9 +637,7 @@ namespace Pan
 
                     for (int j = 0; j < tds.Length - 1; j++)
                     {
-                        string temp = tds[j];
-                        temp = removeHtmlTag(tds[j].Trim());
-                        _caseInfo.strArrProcesses[i - 1, j] = temp;
+                        _caseInfo.strArrProcesses[i - 1, j] = removeHtmlTag(tds[j].Trim());
                     }
                 }
             }
@@ -788,7 +780,7 @@ namespace Pan
 
 
                 // get rid of meaningless comment tags
-                string prcpattern = string.Format(@"<!--.*?\s-->");
+                string prcpattern = @"<!--.*?\s-->";
                 MatchCollection prcMatches = Regex.Matches(strHtmlTable, prcpattern, RegexOptions.IgnoreCase | RegexOptions.ExplicitCapture);
                 foreach (Match mt in prcMatches)
                 {
@@ -987,7 +979,6 @@ namespace Pan
                 dataGridView1.AllowUserToDeleteRows = false;
                 dataGridView1.Columns.Remove("선택"); // 체크박스 붙임
                 DataGridViewColumn ct = new DataGridViewCheckBoxColumn();
-                ct = new DataGridViewCheckBoxColumn();
                 // Binding through DataPropertyName keeps checkbox edits in _dtProc. deleteCaseXml
                 // reads the choice from there.
                 ct.DataPropertyName = "선택"; //  데이터 테이블의 칼럼이랑 sync            
@@ -1099,7 +1090,7 @@ namespace Pan
             string r = string.Empty;
             if (node.Attributes[attr] != null)
             {
-                r = node.Attributes[attr].Value.ToString();
+                r = node.Attributes[attr].Value;
             }
 
             return r;
@@ -1251,9 +1242,7 @@ namespace Pan
 
                     // UploadValues blocks the UI thread until the reply arrives, and a failed request
                     // throws out of this handler before the dialog closes.
-                    byte[] responseArray = webClient.UploadValues(uri, "POST", myNameValueCollection);
-
-                    string webret = Encoding.ASCII.GetString(responseArray);
+                    webClient.UploadValues(uri, "POST", myNameValueCollection);
                 }
             }
 

@@ -51,7 +51,6 @@ namespace Pan
                 return ConfigurationManager.AppSettings[ConFigKey] ?? string.Empty;
             else
             {
-                string descendant = "descendant::";
                 string strRetVal = string.Empty;
                 try
                 {
@@ -60,7 +59,7 @@ namespace Pan
                     doc_root dr = getDocRoot(clsDef.configXml);
                     // The descendant axis finds an add element with this key at any depth under
                     // the root, for example descendant::add[@key='url'].
-                    string strSelectNode = string.Format("{0}add[@key='{1}']", descendant, ConFigKey);
+                    string strSelectNode = string.Format("{0}add[@key='{1}']", _descendant, ConFigKey);
                     // When getDocRoot returns null, this line throws and the catch shows a
                     // message, so an empty string is returned.
                     XmlNode aNode = dr.root.SelectSingleNode(strSelectNode);
@@ -90,7 +89,7 @@ namespace Pan
             // A missing attribute gives an empty string rather than null.
             if (node.Attributes[attr] != null)
             {
-                strRetVal = node.Attributes[attr].Value.ToString();
+                strRetVal = node.Attributes[attr].Value;
             }
             return strRetVal;
         }
