@@ -16,7 +16,7 @@ using Xunit;
 namespace Pan.Tests
 {
     /// <summary>
-    /// Each job of shared/JOBS.md run through Form1, the stand-in engine (mono-webkit) and the
+    /// Each of Pan's uses run through Form1, the stand-in engine (mono-webkit) and the
     /// stand-in court site, started here on a free port.
     /// </summary>
     public class JobTests : IDisposable
